@@ -2,6 +2,12 @@ namespace TM_DUT_OUTPUT_Lib {
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     
+    [ComImport()]
+    [Guid("A6C230C9-A36A-11D4-8136-005004D05498")]
+    [CoClass(typeof(MeasureDUTOutputClass))]
+    public interface MeasureDUTOutput : ItmMeasureDUTOutput, _ItmMeasureDUTOutputEvents_Event {
+    }
+
     /// <summary>
     /// Wrapper for a COM class, created through its Guid. ComImport with ClassInterfaceType.None
     /// means the runtime forwards every extern member below to the COM object, so these
@@ -459,6 +465,14 @@ namespace TM_DUT_OUTPUT_Lib {
         [DispId(15712)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern  void ShowCommentTextControl([In] bool bSelection);
+
+        public virtual extern event _ItmMeasureDUTOutputEvents_OnMeasurementCompleteEventHandler OnMeasurementComplete;
+
+        public virtual extern event _ItmMeasureDUTOutputEvents_OnMeasDataAvailableEventHandler OnMeasDataAvailable;
+
+        public virtual extern event _ItmMeasureDUTOutputEvents_OnMeasurementStateEventHandler OnMeasurementState;
+
+        public virtual extern event _ItmMeasureDUTOutputEvents_OnMeasurementProgressEventHandler OnMeasurementProgress;
     }
 
     /// <summary>

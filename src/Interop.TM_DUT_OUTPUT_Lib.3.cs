@@ -160,4 +160,18 @@ namespace TM_DUT_OUTPUT_Lib
 
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _ItmMeasureDUTOutputEvents_OnMeasurementProgressEventHandler(MeasProgressTypeEnums eType, [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrStatus, double dProgress);
+
+    [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(_ItmMeasureDUTOutputEvents), typeof(_ItmMeasureDUTOutputEvents_EventProvider))]
+    [System.Runtime.InteropServices.ComVisibleAttribute(false)]
+    public interface _ItmMeasureDUTOutputEvents_Event
+    {
+        
+        event _ItmMeasureDUTOutputEvents_OnMeasurementCompleteEventHandler OnMeasurementComplete;
+        
+        event _ItmMeasureDUTOutputEvents_OnMeasDataAvailableEventHandler OnMeasDataAvailable;
+        
+        event _ItmMeasureDUTOutputEvents_OnMeasurementStateEventHandler OnMeasurementState;
+        
+        event _ItmMeasureDUTOutputEvents_OnMeasurementProgressEventHandler OnMeasurementProgress;
+    }
 }

@@ -315,6 +315,54 @@ namespace TM_DUT_OUTPUT_Lib
             }
         }
         
+        event _ItmMeasureDUTOutputEvents_OnMeasurementCompleteEventHandler _ItmMeasureDUTOutputEvents_Event.OnMeasurementComplete
+        {
+            add
+            {
+                this.add_OnMeasurementComplete(value);
+            }
+            remove
+            {
+                this.remove_OnMeasurementComplete(value);
+            }
+        }
+        
+        event _ItmMeasureDUTOutputEvents_OnMeasDataAvailableEventHandler _ItmMeasureDUTOutputEvents_Event.OnMeasDataAvailable
+        {
+            add
+            {
+                this.add_OnMeasDataAvailable(value);
+            }
+            remove
+            {
+                this.remove_OnMeasDataAvailable(value);
+            }
+        }
+        
+        event _ItmMeasureDUTOutputEvents_OnMeasurementStateEventHandler _ItmMeasureDUTOutputEvents_Event.OnMeasurementState
+        {
+            add
+            {
+                this.add_OnMeasurementState(value);
+            }
+            remove
+            {
+                this.remove_OnMeasurementState(value);
+            }
+        }
+        
+        event _ItmMeasureDUTOutputEvents_OnMeasurementProgressEventHandler _ItmMeasureDUTOutputEvents_Event.OnMeasurementProgress
+        {
+            add
+            {
+                this.add_OnMeasurementProgress(value);
+            }
+            remove
+            {
+                this.remove_OnMeasurementProgress(value);
+            }
+        }
+        
         /// <summary>
         /// Only stores the container, and nothing connects until a handler is added. The container
         /// must implement IConnectionPointContainer, or the cast throws InvalidCastException.
@@ -330,6 +378,35 @@ namespace TM_DUT_OUTPUT_Lib
             // Cleanup has already run through Finalize here, so the finalizer is suppressed to
             // keep it from running a second time.
             System.GC.SuppressFinalize(this);
+        }
+        
+        /// <summary>
+        /// Unadvises every sink, whichever event it was added for, and releases the connection
+        /// point. A failure is swallowed, as in a finalizer.
+        /// </summary>
+        public void Finalize()
+        {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if ((m_ConnectionPoint != null))
+                {
+                    int tmpCount = m_aEventSinkHelpers.Count;
+                    for (int tmpIndex = 0; (tmpIndex < tmpCount); tmpIndex = (tmpIndex + 1))
+                    {
+                        _ItmMeasureDUTOutputEvents_SinkHelper tmpSinkHelper = ((_ItmMeasureDUTOutputEvents_SinkHelper)(m_aEventSinkHelpers[tmpIndex]));
+                        m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(m_ConnectionPoint);
+                }
+            }
+            catch (System.Exception)
+            {
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
         }
     }
 }
