@@ -87,9 +87,9 @@ public sealed class MeasureDUTOutputServer(double period, string[] analyzerSetti
         return new COMException(message, code);
     }
 
-    int Check(int index, int count, string what) => index >= 0 && index < count ? index : throw Error($"unknown {what} {index}");
-    int PortIndex(short id) => Check(id - 1, ports.Length, "port id");
-    int TermIndex(short portId, short id) => Check(id - 1, ports[PortIndex(portId)].Terminals.Length, "terminal id");
+    int Check(int index, int count, string what, int first = 0) => index >= 0 && index < count ? index : throw Error($"unknown {what} {index + first}");
+    int PortIndex(short id) => Check(id - 1, ports.Length, "port id", 1);
+    int TermIndex(short portId, short id) => Check(id - 1, ports[PortIndex(portId)].Terminals.Length, "terminal id", 1);
     List<double[]> Points(short portId, short termId) => m.Points[PortIndex(portId)][TermIndex(portId, termId)];
 
     public string GetLastMeasError(ref int lError)

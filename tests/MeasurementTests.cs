@@ -60,7 +60,9 @@ public class MeasurementTests
         Assert.Equal(D1, measurement.GetTerminalId(1, Data));
         Assert.Equal("DATA", measurement.GetAnalyzerPortName(Data));
         Assert.Equal("D1", measurement.GetAnalyzerTermName(Data, D1));
-        Assert.Throws<COMException>(() => measurement.GetAnalyzerPortName(0));
+        Assert.Throws<COMException>(() => measurement.GetAnalyzerPortName(9));
+        int code = 0;
+        Assert.Equal("unknown port id 9", measurement.GetLastMeasError(ref code));
 
         Assert.False(measurement.GetPortInvolved(Data));
         Assert.True(measurement.GetTermInvolved(Data, D0));
