@@ -472,7 +472,9 @@ public sealed class MeasureDUTOutputServer(double period, string[] analyzerSetti
     {
         _ItmMeasureDUTOutputEvents[] now;
         lock (sinks) now = [.. sinks.Values];
-        foreach (var sink in now) call(sink);
+        // Over COM a sink's exception only comes back to the server as a failed call, and the server goes on.
+        foreach (var sink in now)
+            try { call(sink); } catch (Exception) { }
     }
 
     public void FindConnectionPoint(ref Guid riid, out IConnectionPoint ppCP) =>

@@ -151,6 +151,8 @@ public class MeasurementTests
         measurement.OnMeasurementProgress += (type, status, progress) => seen.Add($"{type} {status} {progress}");
         measurement.OnMeasDataAvailable += items => seen.Add($"data {items}");
         measurement.OnMeasurementComplete += status => seen.Add($"complete {status}");
+        // As over COM, a handler's exception goes back to the server, which carries on.
+        measurement.OnMeasDataAvailable += _ => throw new InvalidOperationException();
         measurement.SynchronousRun();
 
         Assert.Equal(["state 1", "MPT_BeginProgressBar  0", "MPT_StatusProgressBar D0 0.5", "data 34", "MPT_StatusProgressBar D1 1", "data 68",
