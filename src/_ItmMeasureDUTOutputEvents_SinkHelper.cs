@@ -36,30 +36,30 @@ namespace TM_DUT_OUTPUT_Lib {
         /// The field is read once for the null check and again for the call. If another thread
         /// clears it between the two reads, the call can fail.
         /// </summary>
-        public void OnMeasurementComplete(int a) {
+        public void OnMeasurementComplete(int lStatus) {
             if ((this.m_OnMeasurementCompleteDelegate != null)) {
-                this.m_OnMeasurementCompleteDelegate(a);
+                this.m_OnMeasurementCompleteDelegate(lStatus);
             }
         }
         
-        public void OnMeasDataAvailable(int a) {
+        public void OnMeasDataAvailable(int lItemCount) {
             if ((this.m_OnMeasDataAvailableDelegate != null)) {
-                this.m_OnMeasDataAvailableDelegate(a);
+                this.m_OnMeasDataAvailableDelegate(lItemCount);
             }
         }
         
-        public void OnMeasurementState(int a) {
+        public void OnMeasurementState(int eMeasState) {
             if ((this.m_OnMeasurementStateDelegate != null)) {
-                this.m_OnMeasurementStateDelegate(a);
+                this.m_OnMeasurementStateDelegate(eMeasState);
             }
         }
         
         /// <summary>
         /// The progress kind, the text and the numeric value are passed through unchanged.
         /// </summary>
-        public void OnMeasurementProgress(MeasProgressTypeEnums a, string b, double c) {
+        public void OnMeasurementProgress(MeasProgressTypeEnums eType, string bstrStatus, double dProgress) {
             if ((this.m_OnMeasurementProgressDelegate != null)) {
-                this.m_OnMeasurementProgressDelegate(a, b, c);
+                this.m_OnMeasurementProgressDelegate(eType, bstrStatus, dProgress);
             }
         }
     }
