@@ -5,13 +5,13 @@ namespace TM_DUT_OUTPUT_Lib {
     
     /// <summary>
     /// The Guid must match the interface ID the COM server registers, or the cast from the COM
-    /// object fails at run time. TypeLibType 4160 is the flag pair for dual (0x40) and dispatchable
-    /// (0x1000). The methods bind through the vtable in the order they are declared here, so
+    /// object fails at run time. TypeLibType marks the interface dual and dispatchable.
+    /// The methods bind through the vtable in the order they are declared here, so
     /// reordering, inserting or removing a member shifts every later slot and calls the wrong
     /// native method. DispId values are used only for late-bound IDispatch calls.
     /// </summary>
     [Guid("A6C230C9-A36A-11D4-8136-005004D05498")]
-    [TypeLibType(((short)(4160)))]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     public interface ItmMeasureDUTOutput : IMUIMeasureBase {
         

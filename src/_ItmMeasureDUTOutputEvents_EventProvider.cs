@@ -28,27 +28,11 @@ namespace TM_DUT_OUTPUT_Lib
         private void Init()
         {
             IConnectionPoint tmpConnectionPoint = null;
-            System.Guid tmpIID = new System.Guid(new byte[] {
-                        203,
-                        48,
-                        194,
-                        166,
-                        106,
-                        163,
-                        212,
-                        17,
-                        129,
-                        54,
-                        0,
-                        80,
-                        4,
-                        208,
-                        84,
-                        152});
+            System.Guid tmpIID = typeof(_ItmMeasureDUTOutputEvents).GUID;
             // tmpIID is the interface ID of the event interface whose connection point is
             // requested.
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
-            m_ConnectionPoint = ((IConnectionPoint)(tmpConnectionPoint));
+            m_ConnectionPoint = tmpConnectionPoint;
             m_aEventSinkHelpers = new ArrayList();
         }
         
