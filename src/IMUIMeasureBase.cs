@@ -3,7 +3,7 @@ namespace TM_DUT_OUTPUT_Lib
 	using System.Runtime.InteropServices;
 
 	/// <summary>
-	/// IMUIMeasureBase 인터페이스입니다.
+	/// The IMUIMeasureBase interface.
 	/// </summary>
 	[ComImport]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]

@@ -227,9 +227,8 @@ namespace TM_DUT_OUTPUT_Lib {
         public virtual extern  void MeasureWinHelp([In] int lWndHandle, [In, MarshalAs(UnmanagedType.BStr)] string bstrHelpPath, [In] int lCommand, [In] int lData);
 
         /// <summary>
-        /// Each timing setter pairs a value with its unit. The number is read in the unit given, so
-        /// 5 with a nanosecond unit and 5000 with a picosecond unit differ only if the units are
-        /// passed accordingly.
+        /// Each timing setter pairs a value with its unit. The number is read in the unit given: in
+        /// seconds, or in unit intervals, as a fraction of the bit period.
         /// </summary>
         [DispId(1)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
