@@ -52,7 +52,7 @@ public sealed class MeasureDUTOutputServer(double period, string[] analyzerSetti
 {
     const double Bits = 1_000_000, ThresholdStep = 0.001;
     const int InvalidArgument = unchecked((int)0x80070057), Failed = unchecked((int)0x80004005), FileNotFound = unchecked((int)0x80070002);
-    static readonly PassFailUseEnums[] Own = [PFE_SampleDelay, PFE_Skew, PFE_PhaseMargin, PFE_ClockToDataOut, PFE_ClockToDataOut,
+    static readonly PassFailUseEnums[] FieldUse = [PFE_SampleDelay, PFE_Skew, PFE_PhaseMargin, PFE_ClockToDataOut, PFE_ClockToDataOut,
         PFE_TotalJitterRMS, PFE_TotalJitterPtoP, PFE_JitterMean];
 
     readonly Dictionary<int, _ItmMeasureDUTOutputEvents> sinks = [];
@@ -346,7 +346,7 @@ public sealed class MeasureDUTOutputServer(double period, string[] analyzerSetti
             return all;
         }
         double? value = Calculate(sets, field);
-        valid = value is not null && m.Use[(int)Own[(int)field]]
+        valid = value is not null && m.Use[(int)FieldUse[(int)field]]
             && m.Use[(int)(field <= ClockToMax ? PFE_DUTOutputPassFail : PFE_JitterPassFail)];
         if (!valid) return false;
         double v = value!.Value;
